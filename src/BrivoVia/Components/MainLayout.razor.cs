@@ -36,7 +36,7 @@ namespace BrivoVia.Components
             builder.AddMarkupContent(3, "\r\n");
             builder.OpenComponent<MudSnackbarProvider>(4);
             builder.CloseComponent();
-            builder.AddMarkupContent(5, "\r\n<link rel=\"stylesheet\" href=\"..wwwroot/css/StylesCustom.css\" asp-append-version=\"true\">\r\n\r\n\r\n");
+            builder.AddMarkupContent(5, "\r\n<link rel=\"stylesheet\" href=\"css/StylesCustom.css\" asp-append-version=\"true\">\r\n\r\n\r\n");
 
             builder.OpenComponent<MudLayout>(6);
             builder.AddAttribute(7, "ChildContent", (RenderFragment)(layout =>
