@@ -46,7 +46,7 @@ namespace BrivoVia.Components
                 layout.AddAttribute(10, "ChildContent", (RenderFragment)(appBar =>
                 {
                     appBar.OpenComponent<MudIconButton>(11);
-                    appBar.AddAttribute(12, "Icon", "<path d=\"M0 0h24v24H0z\" fill=\"none\"/><path d=\"M3 18h18v-2H3v2zm0-5h18v-2H3v2zm0-7v2h18V6H3z\"/>");
+                    appBar.AddAttribute(12, "Icon", Icons.Material.Filled.Menu);
                     appBar.AddAttribute(13, "Color", Color.Primary);
                     appBar.AddAttribute(14, "Edge", Edge.Start);
                     // Toggles the same field the drawer binds to, so one click opens or closes it
@@ -62,7 +62,7 @@ namespace BrivoVia.Components
 
                     appBar.OpenComponent<MudButton>(19);
                     appBar.AddAttribute(20, "Href", "/");
-                    appBar.AddAttribute(21, "StartIcon", "<path d=\"M0 0h24v24H0z\" fill=\"none\"/><path d=\"M10 20v-6h4v6h5v-8h3L12 3 2 12h3v8z\"/>");
+                    appBar.AddAttribute(21, "StartIcon", Icons.Material.Filled.Home);
                     // The top-bar buttons carry hidden-mobile, so on small screens the drawer
                     // links stand in for them.
                     appBar.AddAttribute(22, "Class", "mr-8 hidden-mobile");
@@ -72,7 +72,7 @@ namespace BrivoVia.Components
 
                     appBar.OpenComponent<MudButton>(26);
                     appBar.AddAttribute(27, "Href", "/projects");
-                    appBar.AddAttribute(28, "StartIcon", "<path d=\"M0 0h24v24H0z\" fill=\"none\"/><path d=\"M4 6H2v14c0 1.1.9 2 2 2h14v-2H4V6zm16-4H8c-1.1 0-2 .9-2 2v12c0 1.1.9 2 2 2h12c1.1 0 2-.9 2-2V4c0-1.1-.9-2-2-2zm-1 9H9V9h10v2zm-4 4H9v-2h6v2zm4-8H9V5h10v2z\"/>");
+                    appBar.AddAttribute(28, "StartIcon", Icons.Material.Filled.LibraryBooks);
                     appBar.AddAttribute(29, "Class", "mr-8 hidden-mobile");
                     appBar.AddAttribute(30, "ChildContent", (RenderFragment)(text => text.AddContent(31, "Projects")));
                     appBar.CloseComponent();
@@ -80,7 +80,7 @@ namespace BrivoVia.Components
 
                     appBar.OpenComponent<MudButton>(33);
                     appBar.AddAttribute(34, "Href", "/team");
-                    appBar.AddAttribute(35, "StartIcon", "<path d=\"M0 0h24v24H0z\" fill=\"none\"/><path d=\"M16 11c1.66 0 2.99-1.34 2.99-3S17.66 5 16 5c-1.66 0-3 1.34-3 3s1.34 3 3 3zm-8 0c1.66 0 2.99-1.34 2.99-3S9.66 5 8 5C6.34 5 5 6.34 5 8s1.34 3 3 3zm0 2c-2.33 0-7 1.17-7 3.5V19h14v-2.5c0-2.33-4.67-3.5-7-3.5zm8 0c-.29 0-.62.02-.97.05 1.16.84 1.97 1.97 1.97 3.45V19h6v-2.5c0-2.33-4.67-3.5-7-3.5z\"/>");
+                    appBar.AddAttribute(35, "StartIcon", Icons.Material.Filled.People);
                     appBar.AddAttribute(36, "Class", "mr-8 hidden-mobile");
                     appBar.AddAttribute(37, "ChildContent", (RenderFragment)(text => text.AddContent(38, "Our Team")));
                     appBar.CloseComponent();
@@ -88,7 +88,7 @@ namespace BrivoVia.Components
 
                     appBar.OpenComponent<MudButton>(40);
                     appBar.AddAttribute(41, "Href", "/contact");
-                    appBar.AddAttribute(42, "StartIcon", "<path d=\"M0 0h24v24H0z\" fill=\"none\"/><path d=\"M6.62 10.79c1.44 2.83 3.76 5.14 6.59 6.59l2.2-2.2c.27-.27.67-.36 1.02-.24 1.12.37 2.33.57 3.57.57.55 0 1 .45 1 1V20c0 .55-.45 1-1 1-9.39 0-17-7.61-17-17 0-.55.45-1 1-1h3.5c.55 0 1 .45 1 1 0 1.25.2 2.45.57 3.57.11.35.03.74-.25 1.02l-2.2 2.2z\"/>");
+                    appBar.AddAttribute(42, "StartIcon", Icons.Material.Filled.Phone);
                     appBar.AddAttribute(43, "Class", "hidden-mobile");
                     appBar.AddAttribute(44, "ChildContent", (RenderFragment)(text => text.AddContent(45, "Contact")));
                     appBar.CloseComponent();
@@ -206,7 +206,7 @@ namespace BrivoVia.Components
                         {
                             scroll.OpenComponent<MudFab>(104);
                             scroll.AddAttribute(105, "Style", "color: black; background-color: #ffffff;");
-                            scroll.AddAttribute(106, "StartIcon", "<path d=\"M0 0h24v24H0z\" fill=\"none\"/><path d=\"M7.41 15.41 12 10.83l4.59 4.58L18 14l-6-6-6 6z\"/>");
+                            scroll.AddAttribute(106, "StartIcon", Icons.Material.Filled.KeyboardArrowUp);
                             scroll.CloseComponent();
                         }));
                         container.CloseComponent();
